@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Connect.ashx.cs" Class="ElneRio.HttpHandler.Connect" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Share.ashx.cs" Class="ElneRio.HttpHandler.Share" %>
