@@ -37,7 +37,7 @@ namespace ElneRio.HttpHandler
             response.Charset = "utf-8";
             JavaScriptSerializer jsSerializer = new JavaScriptSerializer();
 
-            ResponseText responseText = new ResponseText() { };
+            ResponseText responseText = new ResponseText();
             if (ValrovanDao.AddFb(fb))
             {
                 responseText.ErrorString = "";
